@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api {
+	public interface ICustomInAppPurchase {
+		string ProductId { get; }
+
+		/// <summary>
+		/// Reports how the purchase ended, as a PurchaseResolutionType value.
+		/// </summary>
+		void RecordResolution(PurchaseResolutionType resolution);
+	}
+}

@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api {
+	public enum PurchaseResolutionType {
+		/// <summary>
+		/// Failure is 0, so an unset resolution reads as Failure.
+		/// </summary>
+		Failure = 0,
+		Success = 1,
+		Cancelled = 2,
+		InvalidProduct = 3,
+	}
+}

@@ -1,0 +1,14 @@
+namespace UnityStandardAssets.ImageEffects {
+	/// <summary>
+	/// Explicit numbers keep each mode's value if members are reordered or added.
+	/// </summary>
+	public enum AAMode {
+		FXAA2 = 0,
+		FXAA3Console = 1,
+		FXAA1PresetA = 2,
+		FXAA1PresetB = 3,
+		NFAA = 4,
+		SSAA = 5,
+		DLAA = 6,
+	}
+}
