@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Text;
 using ControlFreak2;
 using ControlFreak2.Base;
@@ -87,8 +86,7 @@ public static class Host
 		if (target.m == null)
 			return "nothing here has " + method + "\n";
 		EventSystem.current.SetSelectedGameObject(button);
-		try { target.m.Invoke(target.b, args); }
-		catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+		target.m.Invoke(target.b, BindingFlags.DoNotWrapExceptions, null, args, null);
 		Engine.Frame(Step);
 		return "";
 	}

@@ -7,7 +7,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine
@@ -115,7 +114,7 @@ namespace UnityEngine
 	{
 		internal bool awoken, started, wasActive;
 
-		internal bool isActive => !destroyed && enabled && gameObject.activeInHierarchy && Engine.objects.Contains(gameObject);
+		internal bool isActive => !destroyed && enabled && gameObject.activeInHierarchy;
 
 		/// <summary>Calls the method, private ones too, after time seconds of game time.</summary>
 		public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, -1);
@@ -125,8 +124,7 @@ namespace UnityEngine
 		internal void Send(string message)
 		{
 			var method = GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-			try { method?.Invoke(this, null); }
-			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			method?.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null);
 		}
 	}
 
@@ -361,12 +359,14 @@ namespace UnityEngine
 
 		static void Load()
 		{
-			int index = Array.FindIndex(scenes, s => s.name == pending);
-			if (index < 0)
-				Debug.Log("Scene '" + pending + "' is not in the build settings");
+			string name = pending;
 			pending = null;
+			int index = Array.FindIndex(scenes, s => s.name == name);
 			if (index < 0)
+			{
+				Debug.Log("Scene '" + name + "' is not in the build settings");
 				return;
+			}
 			objects.ToList().ForEach(Object.Destroy);
 			calls.Clear();
 			live = false;
