@@ -15,7 +15,7 @@ public class tutorial : MonoBehaviour {
 	public GameObject[] buttons;
 	public GameObject loading;
 	public Text infoText;
-	int i;
+	int highlightedButton;
 	bool animConv;
 	// Use this for initialization
 	void Start () {
@@ -40,25 +40,25 @@ public class tutorial : MonoBehaviour {
 	}
 	/// <summary>
 	/// Lerp at t 1 gives the second vector and at t 0 the first. So button 0 pulses between 1.15
-	/// and 1, other buttons between 1 and 0.85, and the "ok" button (i 50) between 2 and 1.8.
+	/// and 1, other buttons between 1 and 0.85, and the "ok" button (highlightedButton 50) between 2 and 1.8.
 	/// </summary>
 	void UIAnim(){
 		animConv = !animConv;
 		if(animConv){
-			if(i==0)
-				buttons[i].transform.localScale = Vector2.Lerp(new Vector2(1,1), new Vector2(1.15f,1.15f), 1);
-			else if(i==50)
+			if(highlightedButton==0)
+				buttons[highlightedButton].transform.localScale = Vector2.Lerp(new Vector2(1,1), new Vector2(1.15f,1.15f), 1);
+			else if(highlightedButton==50)
 				GameObject.Find("ok").transform.localScale = Vector2.Lerp(new Vector2(1,1), new Vector2(2f,2f), 1);
 			else
-				buttons[i].transform.localScale = Vector2.Lerp(new Vector2(0.85f,0.85f), new Vector2(1,1), 1);
+				buttons[highlightedButton].transform.localScale = Vector2.Lerp(new Vector2(0.85f,0.85f), new Vector2(1,1), 1);
 		}
 		else{
-			if(i==0)
-				buttons[i].transform.localScale = Vector2.Lerp(new Vector2(1,1), new Vector2(1.15f,1.15f), 0);
-			else if(i==50)
+			if(highlightedButton==0)
+				buttons[highlightedButton].transform.localScale = Vector2.Lerp(new Vector2(1,1), new Vector2(1.15f,1.15f), 0);
+			else if(highlightedButton==50)
 				GameObject.Find("ok").transform.localScale = Vector2.Lerp(new Vector2(1,1), new Vector2(1.8f,1.8f), 1);
 			else
-				buttons[i].transform.localScale = Vector2.Lerp(new Vector2(0.85f,0.85f), new Vector2(1,1), 0);
+				buttons[highlightedButton].transform.localScale = Vector2.Lerp(new Vector2(0.85f,0.85f), new Vector2(1,1), 0);
 
 		}
 
@@ -88,28 +88,28 @@ public class tutorial : MonoBehaviour {
 		if(ic.firePress){
 			if(PlayerPrefs.GetString("fired")!="yes"){
 				buttons[7].SetActive(true);
-				i = 7;
+				highlightedButton = 7;
 				infoText.text = "To change the weapon, press TWO-SIDED ARROWS' icon.";
 				PlayerPrefs.SetString("fired","yes");
 			}
 			// After zooming, any fire press reveals the grenade button.
 			if(PlayerPrefs.GetString("zoomed")=="yes"){
 				buttons[6].SetActive(true);
-				i = 6;
+				highlightedButton = 6;
 				infoText.text = "To throw the grenades, touch the GRENADE icon.";
 			}
 		}
 		if(ic.mouseWheel!=0){
 			if(PlayerPrefs.GetString("weaponChanged")!="yes"){
 				buttons[3].SetActive(true);
-				i = 3;
+				highlightedButton = 3;
 				infoText.text = "To jump use the JUMP icon.";
 				PlayerPrefs.SetString("weaponChanged","yes");
 			}
 		}
 		if(ic.jumpPress){
 			if(PlayerPrefs.GetString("jumped")!="yes"){
-				i = 1;
+				highlightedButton = 1;
 				buttons[1].SetActive(true);
 				infoText.text = "Touch the ZOOM icon to focus the target.";
 				PlayerPrefs.SetString("jumped","yes");
@@ -120,7 +120,7 @@ public class tutorial : MonoBehaviour {
 				PlayerPrefs.SetString("zoomed","yes");
 				// The highlight goes back to fire (button 0) so the player shoots again after
 				// zooming.
-				i = 0;
+				highlightedButton = 0;
 				infoText.text = "Use the FIRE icon to shoot.";
 			}
 		}
@@ -137,7 +137,7 @@ public class tutorial : MonoBehaviour {
 	void PanelOn(){
 		GameObject.Find("endPanel").transform.localScale = new Vector2(1,1);
 		// The pulse moves from the buttons to the end panel's "ok".
-		i = 50;
+		highlightedButton = 50;
 	}
 	public void OnTutorialOk(){
 		GameObject.Find("endPanel").transform.localScale = new Vector2(0,0);
@@ -148,13 +148,13 @@ public class tutorial : MonoBehaviour {
 	void RunOff(){
 		ic.sprintHold = false;
 		buttons[4].SetActive(true);
-		i = 4;
+		highlightedButton = 4;
 		infoText.text = "If you want to crouch, touch the CROUCH icon.";
 	}
 	void OnTrackPadMovement(){
 		GameObject.Find("padImage").GetComponent<Image>().enabled = false;
 		buttons[0].SetActive(true);
-		i = 0;
+		highlightedButton = 0;
 		infoText.text = "Use the FIRE icon to shoot.";
 	}
 }
