@@ -39,7 +39,7 @@ public class GuiController : MonoBehaviour
 	public Text timeText;
 	public Text enemiesText;
     private bool isMissionCompleteApear = false;
-    private int remain;
+    private int killedEnemies;
 
 	void Start()
     {
@@ -175,12 +175,12 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 0");
-                Debug.Log ("killed enemies: " + remain);
+                Debug.Log ("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                // In this case the bomb spawns only once remain is exactly 0. In every other case
-                // it spawns when remain exceeds a threshold, so there it appears after that many
-                // enemies are down.
-                if ((remain == 0) && (!bombActice))
+                // In this case the bomb spawns only once killedEnemies is exactly 0. In every other
+                // case it spawns when killedEnemies exceeds a threshold, so there it appears after
+                // that many enemies are down.
+                if ((killedEnemies == 0) && (!bombActice))
 				{
 					// Each loop runs exactly once and uses a single index into bombPos. Across all
 					// cases the indices range from 0 to 3, so bombPos needs at least four entries,
@@ -197,9 +197,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 1");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-				if ((remain > 3) && (!bombActice))
+				if ((killedEnemies > 3) && (!bombActice))
 				{
 					for (int i=1; i<2; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -211,9 +211,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 2");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 4) && (!bombActice))
+                if ((killedEnemies > 4) && (!bombActice))
 				{
 					for (int i=2; i<3; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -225,9 +225,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 3");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 4) && (!bombActice))
+                if ((killedEnemies > 4) && (!bombActice))
 				{
 					for (int i=1; i<2; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -239,9 +239,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 4");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 5) && (!bombActice))
+                if ((killedEnemies > 5) && (!bombActice))
 				{
 					for (int i=1; i<2; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -253,9 +253,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 5");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 6) && (!bombActice))
+                if ((killedEnemies > 6) && (!bombActice))
 				{
 					for (int i=2; i<3; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -267,9 +267,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 6");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 7) && (!bombActice))
+                if ((killedEnemies > 7) && (!bombActice))
 				{
 					for (int i=1; i<2; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -281,9 +281,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 7");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 7) && (!bombActice))
+                if ((killedEnemies > 7) && (!bombActice))
 				{
 					for (int i=2; i<3; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -295,9 +295,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 8");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 7) && (!bombActice))
+                if ((killedEnemies > 7) && (!bombActice))
 				{
 					for (int i=0; i<1; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -309,9 +309,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 9");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 8) && (!bombActice))
+                if ((killedEnemies > 8) && (!bombActice))
 				{
 					for (int i=2; i<3; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -323,9 +323,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 10");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 8) && (!bombActice))
+                if ((killedEnemies > 8) && (!bombActice))
 				{
 					for (int i=1; i<2; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -337,9 +337,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 11");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 9) && (!bombActice))
+                if ((killedEnemies > 9) && (!bombActice))
 				{
 					for (int i=2; i<3; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -351,9 +351,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 12");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 9) && (!bombActice))
+                if ((killedEnemies > 9) && (!bombActice))
 				{
 					for (int i=3; i<4; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -365,9 +365,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 13");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 10) && (!bombActice))
+                if ((killedEnemies > 10) && (!bombActice))
 				{
 					for (int i=2; i<3; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -379,9 +379,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 14");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 9) && (!bombActice))
+                if ((killedEnemies > 9) && (!bombActice))
 				{
 					for (int i=3; i<4; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -393,9 +393,9 @@ public class GuiController : MonoBehaviour
 				if (bombsDefused == 1)
 					allDefused = true;
                 Debug.Log("level number: 15");
-                Debug.Log("killed enemies: " + remain);
+                Debug.Log("killed enemies: " + killedEnemies);
                 Debug.Log("total enemies: " + GameController.TotalEnemies);
-                if ((remain > 9) && (!bombActice))
+                if ((killedEnemies > 9) && (!bombActice))
 				{
 					for (int i=3; i<4; i++)
 						Instantiate(bombDefuse, bombPos[i].position, Quaternion.identity);
@@ -408,7 +408,7 @@ public class GuiController : MonoBehaviour
 
 
 		// This whole display block is skipped when timeBonusText is unassigned. That includes the
-		// enemy count, so remain is not refreshed either.
+		// enemy count, so killedEnemies is not refreshed either.
 		if (timeBonusText) 
 		{
 			timeBonusText.text = MissionComplete.timeBonus + "$";
@@ -440,15 +440,14 @@ public class GuiController : MonoBehaviour
             {
                 // The loop braces above belong to the foreach; only the Debug.Log line runs per
                 // object. This block runs once after the loop, even when no "Flesh" objects exist,
-                // in which case remain equals TotalEnemies.
+                // in which case killedEnemies equals TotalEnemies.
                 if (Application.loadedLevelName != "tutorial")
                 {
-                    // remain is the number of "Flesh"-tagged objects gone from the scene, so it
-                    // counts enemies down, not enemies left; e.g. TotalEnemies 12 with 5 still
-                    // tagged gives remain 7, shown as "12/7". The bomb thresholds in Update
-                    // compare against this value.
-                    remain = GameController.TotalEnemies - GameObject.FindGameObjectsWithTag("Flesh").Length;
-                    enemiesText.text = GameController.TotalEnemies + "/" + remain;
+                    // killedEnemies is the number of "Flesh"-tagged objects gone from the scene;
+                    // e.g. TotalEnemies 12 with 5 still tagged gives 7, shown as "12/7". The bomb
+                    // thresholds in Update compare against this value.
+                    killedEnemies = GameController.TotalEnemies - GameObject.FindGameObjectsWithTag("Flesh").Length;
+                    enemiesText.text = GameController.TotalEnemies + "/" + killedEnemies;
                 }
             }
 
