@@ -435,8 +435,8 @@ public class GuiController : MonoBehaviour
 			}
 
             // enemy number display
-            foreach (GameObject name in GameObject.FindGameObjectsWithTag("Flesh"))
-                Debug.Log("FleshName: " + name.name);
+            foreach (GameObject flesh in GameObject.FindGameObjectsWithTag("Flesh"))
+                Debug.Log("FleshName: " + flesh.name);
             {
                 // The loop braces above belong to the foreach; only the Debug.Log line runs per
                 // object. This block runs once after the loop, even when no "Flesh" objects exist,
