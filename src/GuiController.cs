@@ -416,17 +416,15 @@ public class GuiController : MonoBehaviour
 			totalScoreText.text = PlayerPrefs.GetInt("TotalCoins") + "$";
 
             // timeCount time management and display
-			string str = null;
 			// The time is split into whole minutes and seconds; e.g. 75.4 becomes 1:15 and is
 			// shown as "01:15". The leading "0" is fixed, so 10 minutes or more would show as
 			// "010:00".
 			int sec = (int)(GameController.timeCount)%60;
 			int min = (int)(GameController.timeCount)/60;
 			if (sec < 10)
-				str = "0" + min + ":0" + sec;
+				timeText.text = "0" + min + ":0" + sec;
 			else 
-				str = "0" + min + ":" + sec;
-			timeText.text = str;
+				timeText.text = "0" + min + ":" + sec;
 			// The colour turns red below 10 seconds and is never set back here, so it stays red
 			// for the rest of the scene.
 			if (GameController.timeCount < 10.0f) 
