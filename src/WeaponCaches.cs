@@ -162,7 +162,7 @@ public class WeaponCaches : MonoBehaviour
                             WeaponText[WeaponIndex].text = "Purchased";
 					// Disabling the button stops further presses until the scene reloads; Start
 					// restores the Purchased label from PlayerPrefs next time.
-					FindButtonClickedName (go);
+					DisableClickedButton (go);
                         }
                         else
                         {
@@ -194,7 +194,7 @@ public class WeaponCaches : MonoBehaviour
                         PlayerPrefs.SetInt("Gun", 2);
                         PlayerPrefs.SetInt("isWeapon" + WeaponIndex + "Purchased", 1);
                         WeaponText[WeaponIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -222,7 +222,7 @@ public class WeaponCaches : MonoBehaviour
 
                         PlayerPrefs.SetInt("isWeapon" + WeaponIndex + "Purchased", 1);
                         WeaponText[WeaponIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -249,7 +249,7 @@ public class WeaponCaches : MonoBehaviour
                         PlayerPrefs.SetInt("Gun", 4);
                         PlayerPrefs.SetInt("isWeapon" + WeaponIndex + "Purchased", 1);
                         WeaponText[WeaponIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -277,7 +277,7 @@ public class WeaponCaches : MonoBehaviour
 
                         PlayerPrefs.SetInt("isWeapon" + WeaponIndex + "Purchased", 1);
                         WeaponText[WeaponIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -306,7 +306,7 @@ public class WeaponCaches : MonoBehaviour
 
                         PlayerPrefs.SetInt("isWeapon" + WeaponIndex + "Purchased", 1);
                         WeaponText[WeaponIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -352,7 +352,7 @@ public class WeaponCaches : MonoBehaviour
                         PlayerPrefs.SetInt("NewGunM1911", 4);
 
                         GunText[GunIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
 
                     }
                     else
@@ -384,7 +384,7 @@ public class WeaponCaches : MonoBehaviour
                         PlayerPrefs.SetInt("isGun" + GunIndex + "Purchased", 1);
 
                         GunText[GunIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
 
                     }
                     else
@@ -419,7 +419,7 @@ public class WeaponCaches : MonoBehaviour
                         PlayerPrefs.SetInt("isGun" + GunIndex + "Purchased", 1);
 
                         GunText[GunIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
 
                     }
                     else
@@ -454,7 +454,7 @@ public class WeaponCaches : MonoBehaviour
 
                         GunText[GunIndex].text = "Purchased";
 
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
 
                     }
                     else
@@ -506,7 +506,7 @@ public void shopWatchClose(){
                         // leaves Health at 10.
                         PlayerPrefs.SetInt("Health"  , 10);
                         HealthText[HealthIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -538,7 +538,7 @@ public void shopWatchClose(){
 
                         HealthText[HealthIndex].text = "Purchased";
 
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -567,7 +567,7 @@ public void shopWatchClose(){
                         PlayerPrefs.SetInt("isHealth" + HealthIndex + "Purchased", 1);
 
                         HealthText[HealthIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -612,7 +612,7 @@ public void shopWatchClose(){
                         // bought earlier.
                         PlayerPrefs.SetInt("Bot", 10);
                         BotText[BotIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -641,7 +641,7 @@ public void shopWatchClose(){
                         // + 70 = 160.
                         PlayerPrefs.SetInt("Bot", PlayerPrefs.GetInt("Bot") + 30);
                         BotText[BotIndex].text = "Purchased";
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -669,7 +669,7 @@ public void shopWatchClose(){
                         PlayerPrefs.SetInt("isBot" + BotIndex + "Purchased", 1);
                         BotText[BotIndex].text = "Purchased";
 
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -697,7 +697,7 @@ public void shopWatchClose(){
                         PlayerPrefs.SetInt("isBot" + BotIndex + "Purchased", 1);
                         BotText[BotIndex].text = "Purchased";
 
-				FindButtonClickedName (go);
+				DisableClickedButton (go);
                     }
                     else
                     {
@@ -723,7 +723,7 @@ public void shopWatchClose(){
     /// <summary>
     /// go is null when nothing is selected in the EventSystem, so nothing is disabled in that case.
     /// </summary>
-    void FindButtonClickedName(GameObject go)
+    void DisableClickedButton(GameObject go)
     {
         if (go != null)
         {
